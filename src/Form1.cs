@@ -559,6 +559,7 @@ namespace NoteMaster
 			TotalCount.Text = "0";
 			NoteFileBCount.Text = "0";
 			NoteFileACount.Text = "0";
+			dupText.Text = "0";
 
 			try
 			{
@@ -650,8 +651,7 @@ namespace NoteMaster
 					// load in file B
 					if ( File.Exists( NoteFileB.Text ) )
 					{
-						// File B is read only when file A exists and parsed without its bracket
-						// look-ahead or newline stripping, and duplicate names in B are all kept.
+						// File B is read only when file A exists, and duplicate names in B are all kept.
 						StreamReader srb = new StreamReader( File.OpenRead(NoteFileB.Text), System.Text.Encoding.Default );
 						string ftext = srb.ReadToEnd();
 						firstPlace = 0;
@@ -667,9 +667,15 @@ namespace NoteMaster
 							if ( firstPlace != -1 )
 							{
 								lastPlace = ftext.IndexOf( "]", firstPlace );
-								// Unlike A, a name ending in "]" is cut at its first bracket here,
-								// so such a name in B will not match the same player in A.
+
+								// the same step as in A, so a name ending with an ] reads the same
+								startBracket = ftext.IndexOf( "]", lastPlace+1 );
+								if ( startBracket != -1 && startBracket-lastPlace <= 8 )
+									lastPlace = startBracket;
+
 								playerName = ftext.Substring( firstPlace + 1, lastPlace-firstPlace-1 );
+								playerName = playerName.Replace( "\r", "");
+								playerName = playerName.Replace( "\n", "");
 								playerName = playerName.Replace("username=", "");
 
 								// find next marking of another username (or the end of file if it is there)

@@ -157,6 +157,33 @@ namespace NoteMaster
 		}
 
 		[Fact]
+		public void CalculateResetsDuplicateCount()
+		{
+			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=x]\r\nhi\r\n[username=x]\r\nho\r\n" );
+			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=x]\r\nhi\r\n" );
+			Click( "CalculateButton" );
+			Assert.Equal( "1", Get( "dupText" ).Text );
+
+			Get( "NoteFileA" ).Text = Write( "a2.txt", "[username=x]\r\nhi\r\n" );
+			Click( "CalculateButton" );
+			Assert.Equal( "0", Get( "dupText" ).Text );
+		}
+
+		[Fact]
+		public void NameEndingInBracketMatchesInBothFiles()
+		{
+			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=bob]]\r\nnit\r\n" );
+			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=bob]]\r\nfish\r\n" );
+			string results = Path.Combine( folder, "results.txt" );
+			Get( "NewResultsFile" ).Text = results;
+			Click( "CalculateButton" );
+
+			Run( () => Click( "CombineButton" ), f => Press( f, "Keep B" ) );
+			Assert.Equal( new string[] { "[username=bob]]", "fish" }, File.ReadAllLines( results ) );
+			Assert.Equal( "0", Get( "PlayersAddTotal" ).Text );
+		}
+
+		[Fact]
 		public void CombineMergesBIntoNewFile()
 		{
 			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=x]\r\nsame\r\n[username=y]\r\nlong fish note\r\n[username=z]\r\nnit\r\n" );
