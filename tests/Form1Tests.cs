@@ -16,10 +16,12 @@ namespace NoteMaster
 	{
 		private string folder = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
 		private Form1 form = new Form1();
+		private string results;
 
 		public Form1Tests()
 		{
 			Directory.CreateDirectory( folder );
+			results = Path.Combine( folder, "results.txt" );
 			form.Show();
 		}
 
@@ -34,6 +36,16 @@ namespace NoteMaster
 			string path = Path.Combine( folder, name );
 			File.WriteAllText( path, text );
 			return path;
+		}
+
+		/// <summary>
+		/// Writes files A and B, points the window at them and presses Calculate.
+		/// </summary>
+		private void Calculate( string a, string b )
+		{
+			Get( "NoteFileA" ).Text = Write( "a.txt", a );
+			Get( "NoteFileB" ).Text = Write( "b.txt", b );
+			Click( "CalculateButton" );
 		}
 
 		private Control Get( string name )
@@ -141,9 +153,8 @@ namespace NoteMaster
 		[Fact]
 		public void CalculateCountsPlayersAndDuplicates()
 		{
-			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=x]\r\nhi\r\n[username=y]\r\nyo\r\n[username=x]\r\nho\r\n" );
-			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=x]\r\nhi\r\n[username=z]\r\nzz\r\n[username=z]\r\nzz\r\n" );
-			Click( "CalculateButton" );
+			Calculate( "[username=x]\r\nhi\r\n[username=y]\r\nyo\r\n[username=x]\r\nho\r\n",
+				"[username=x]\r\nhi\r\n[username=z]\r\nzz\r\n[username=z]\r\nzz\r\n" );
 			Assert.Equal( "2", Get( "NoteFileACount" ).Text );
 			Assert.Equal( "3", Get( "NoteFileBCount" ).Text );
 			Assert.Equal( "1", Get( "dupText" ).Text );
@@ -159,9 +170,7 @@ namespace NoteMaster
 		[Fact]
 		public void CalculateResetsDuplicateCount()
 		{
-			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=x]\r\nhi\r\n[username=x]\r\nho\r\n" );
-			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=x]\r\nhi\r\n" );
-			Click( "CalculateButton" );
+			Calculate( "[username=x]\r\nhi\r\n[username=x]\r\nho\r\n", "[username=x]\r\nhi\r\n" );
 			Assert.Equal( "1", Get( "dupText" ).Text );
 
 			Get( "NoteFileA" ).Text = Write( "a2.txt", "[username=x]\r\nhi\r\n" );
@@ -172,11 +181,8 @@ namespace NoteMaster
 		[Fact]
 		public void NameEndingInBracketMatchesInBothFiles()
 		{
-			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=bob]]\r\nnit\r\n" );
-			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=bob]]\r\nfish\r\n" );
-			string results = Path.Combine( folder, "results.txt" );
 			Get( "NewResultsFile" ).Text = results;
-			Click( "CalculateButton" );
+			Calculate( "[username=bob]]\r\nnit\r\n", "[username=bob]]\r\nfish\r\n" );
 
 			Run( () => Click( "CombineButton" ), f => Press( f, "Keep B" ) );
 			Assert.Equal( new string[] { "[username=bob]]", "fish" }, File.ReadAllLines( results ) );
@@ -186,12 +192,10 @@ namespace NoteMaster
 		[Fact]
 		public void CombineMergesBIntoNewFile()
 		{
-			Get( "NoteFileA" ).Text = Write( "a.txt", "[username=x]\r\nsame\r\n[username=y]\r\nlong fish note\r\n[username=z]\r\nnit\r\n" );
-			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=x]\r\nsame\r\n[username=y]\r\nfish\r\n[username=z]\r\ndonk\r\n[username=w]\r\nnew\r\n" );
-			string results = Path.Combine( folder, "results.txt" );
 			Get( "NewResultsFile" ).Text = results;
 			Get( "PreceedText" ).Text = "Bob:";
-			Click( "CalculateButton" );
+			Calculate( "[username=x]\r\nsame\r\n[username=y]\r\nlong fish note\r\n[username=z]\r\nnit\r\n",
+				"[username=x]\r\nsame\r\n[username=y]\r\nfish\r\n[username=z]\r\ndonk\r\n[username=w]\r\nnew\r\n" );
 
 			List<string> shown = Run( () => Click( "CombineButton" ), f => Press( f, "Keep B" ) );
 			Assert.Equal( "Duplicate player found: ", shown[0] );
@@ -209,12 +213,9 @@ namespace NoteMaster
 		[Fact]
 		public void CombineReplacingAAsksBeforeOverwriting()
 		{
-			string a = Write( "a.txt", "[username=x]\r\nnit\r\n" );
-			Get( "NoteFileA" ).Text = a;
-			Get( "NoteFileB" ).Text = Write( "b.txt", "[username=w]\r\nnew\r\n" );
 			((RadioButton)Get( "radioButton1" )).PerformClick();
-
-			Click( "CalculateButton" );
+			Calculate( "[username=x]\r\nnit\r\n", "[username=w]\r\nnew\r\n" );
+			string a = Get( "NoteFileA" ).Text;
 			List<string> shown = Run( () => Click( "CombineButton" ), f => Press( f, "No" ) );
 			Assert.StartsWith( "Warning! Settings Not saved: You are about to overwrite the file: " + a, shown[0] );
 			Assert.Equal( "[username=x]\r\nnit\r\n", File.ReadAllText( a ) );
@@ -227,7 +228,6 @@ namespace NoteMaster
 		[Fact]
 		public void CombineBeforeCalculateWritesNothing()
 		{
-			string results = Path.Combine( folder, "results.txt" );
 			Get( "NewResultsFile" ).Text = results;
 			List<string> shown = Run( () => Click( "CombineButton" ), f => Press( f, "OK" ) );
 			Assert.StartsWith( ": Zero players in one of your two files.", shown[0] );
