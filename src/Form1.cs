@@ -570,6 +570,8 @@ namespace NoteMaster
 					StreamReader sr = new StreamReader( File.OpenRead(NoteFileA.Text), System.Text.Encoding.Default );
 
 					string text = sr.ReadToEnd();
+					sr.DiscardBufferedData();
+					sr.Close();
 
 					int firstPlace = 0;
 					int lastPlace = 0;
@@ -622,7 +624,7 @@ namespace NoteMaster
 							// Only the first entry for a name is kept in A; later entries with the
 							// same name are counted in dupText and their notes are dropped.
 							string duplicate = PlayerAContains( p.m_PlayerName );
-							if ( duplicate == "" )
+							if ( duplicate == null )
 							{
 								playersA.Add( p );
 							}
@@ -641,11 +643,6 @@ namespace NoteMaster
 					} // loop for reading each username
 
 					NoteFileACount.Text = playersA.Count.ToString();
-
-					// The streams are closed only on the success path; if parsing throws, the
-					// catch blocks below run without closing them.
-					sr.DiscardBufferedData();
-					sr.Close();
 				
 
 					// load in file B
@@ -654,6 +651,8 @@ namespace NoteMaster
 						// File B is read only when file A exists, and duplicate names in B are all kept.
 						StreamReader srb = new StreamReader( File.OpenRead(NoteFileB.Text), System.Text.Encoding.Default );
 						string ftext = srb.ReadToEnd();
+						srb.DiscardBufferedData();
+						srb.Close();
 						firstPlace = 0;
 						lastPlace = 0;
 						secondStartBracket = 0;
@@ -697,10 +696,6 @@ namespace NoteMaster
 						} // loop for reading each username
 
 						NoteFileBCount.Text = playersB.Count.ToString();
-
-						// all done!
-						srb.DiscardBufferedData();
-						srb.Close();
 					}
 					else
 					{
@@ -725,9 +720,7 @@ namespace NoteMaster
 		}
 
 		/// <summary>
-		/// Returns the notes of the first A entry with this exact name, or "" when there is none. A
-		/// player whose notes are empty also returns "", so callers cannot tell that case from an
-		/// absent player.
+		/// Returns the notes of the first A entry with this exact name, or null when there is none.
 		/// </summary>
 		private string PlayerAContains( string username )
 		{
@@ -737,7 +730,7 @@ namespace NoteMaster
 					return player.m_PlayerNotes;
 			}
 			
-			return "";
+			return null;
 		
 		}
 
@@ -811,19 +804,27 @@ namespace NoteMaster
 
 
 			// The false argument overwrites rather than appends; the file is truncated before any
-			// entry is written.
-			StreamWriter sw = new StreamWriter( filename, false, System.Text.Encoding.Default );
-
-			foreach ( Player player in results )
+			// entry is written. The writer is closed even when writing fails.
+			try
 			{
-				// Each entry is written as a header line and a notes line, the same marker form
-				// the reader scans for, so the output can be loaded again.
-				string s = "[username=" + player.m_PlayerName + "]";
-				sw.WriteLine( s );
-				sw.WriteLine( player.m_PlayerNotes );
+				using ( StreamWriter sw = new StreamWriter( filename, false, System.Text.Encoding.Default ) )
+				{
+					foreach ( Player player in results )
+					{
+						// Each entry is written as a header line and a notes line, the same marker form
+						// the reader scans for, so the output can be loaded again.
+						string s = "[username=" + player.m_PlayerName + "]";
+						sw.WriteLine( s );
+						sw.WriteLine( player.m_PlayerNotes );
+					}
+					sw.Flush();
+					sw.Close();
+				}
 			}
-			sw.Flush();
-			sw.Close();
+			catch ( Exception except )
+			{
+				MessageBox.Show( "Could not write the results to " + filename + ": " + except.Message );
+			}
 		}
 
 		private void CombineButton_Click(object sender, System.EventArgs e)
@@ -863,7 +864,7 @@ namespace NoteMaster
 				}
 
 				// check "ignore if b is same in a" is checked, and do not show or add current B if this is true already
-				if ( IngoreB.Checked && duplicate.IndexOf( playerB.m_PlayerNotes ) > -1 )
+				if ( IngoreB.Checked && duplicate != null && duplicate.IndexOf( playerB.m_PlayerNotes ) > -1 )
 				{
 					SkipAlert = true; // so a does not alert later, but just does nothing.
 				}
@@ -874,7 +875,7 @@ namespace NoteMaster
 				{
 					// Any name found in A whose notes differ from B opens the interactive merge
 					// dialog, and its returned text replaces A's entry.
-					if ( duplicate != "" )
+					if ( duplicate != null )
 					{
 						DuplicateFoundForm dup = new DuplicateFoundForm( duplicate, playerB.m_PlayerNotes, playerB.m_PlayerName, PreceedText.Text );
 						dup.ShowDialog();

@@ -208,6 +208,11 @@ namespace NoteMaster
 			Get( "NoteFileA" ).Text = results;
 			Click( "CalculateButton" );
 			Assert.Equal( "4", Get( "NoteFileACount" ).Text );
+
+			string lost = Path.Combine( folder, "missing", "results.txt" );
+			Get( "NewResultsFile" ).Text = lost;
+			shown = Run( () => Click( "CombineButton" ), f => Press( f, "OK" ) );
+			Assert.StartsWith( ": Could not write the results to " + lost, shown[0] );
 		}
 
 		[Fact]
