@@ -817,8 +817,6 @@ namespace NoteMaster
 						sw.WriteLine( s );
 						sw.WriteLine( player.m_PlayerNotes );
 					}
-					sw.Flush();
-					sw.Close();
 				}
 			}
 			catch ( Exception except )
