@@ -575,7 +575,7 @@ namespace NoteMaster
 
 					int firstPlace = 0;
 					int lastPlace = 0;
-					int startBracket = 0;
+					int secondEndBracket = 0;
 					int secondStartBracket = 0;
 					int dupNames = 0;
 					string playerName = "";
@@ -594,12 +594,12 @@ namespace NoteMaster
 
 							// added this extra step to handle when a username ends with an ] because 
 							// it is also used to mark the end of the username notes
-							startBracket = text.IndexOf( "]", lastPlace+1 );
+							secondEndBracket = text.IndexOf( "]", lastPlace+1 );
 							// If another "]" follows within 8 characters, that later bracket is
 							// taken as the end of the name, so a name ending in "]" stays whole.
 							// Example: "[username=bob]]" gives the name "bob]".
-							if ( startBracket != -1 && startBracket-lastPlace <= 8 )
-								lastPlace = startBracket;
+							if ( secondEndBracket != -1 && secondEndBracket-lastPlace <= 8 )
+								lastPlace = secondEndBracket;
 
 							// Starting one past the opening bracket leaves "username=bob" here;
 							// the prefix is stripped below.
@@ -668,9 +668,9 @@ namespace NoteMaster
 								lastPlace = ftext.IndexOf( "]", firstPlace );
 
 								// the same step as in A, so a name ending with an ] reads the same
-								startBracket = ftext.IndexOf( "]", lastPlace+1 );
-								if ( startBracket != -1 && startBracket-lastPlace <= 8 )
-									lastPlace = startBracket;
+								secondEndBracket = ftext.IndexOf( "]", lastPlace+1 );
+								if ( secondEndBracket != -1 && secondEndBracket-lastPlace <= 8 )
+									lastPlace = secondEndBracket;
 
 								playerName = ftext.Substring( firstPlace + 1, lastPlace-firstPlace-1 );
 								playerName = playerName.Replace( "\r", "");
