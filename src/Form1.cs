@@ -839,12 +839,11 @@ namespace NoteMaster
 			int playersAdded = 0;
 			int playersUpdated = 0;
 
-			// make the arraylist that will be passed in to WriteResults to write out
-			ArrayList results = new ArrayList();
+			// the arraylist that will be passed in to WriteResults to write out
 			// results becomes playersA itself, not a copy, so additions and AdjustPlayerANotes
 			// change playersA while the loop runs; only playersB is enumerated, so this does not
 			// break the loop.
-			results = playersA; // playersA is already loaded up with notes from Player A's file
+			ArrayList results = playersA; // playersA is already loaded up with notes from Player A's file
 
 			
 
