@@ -790,12 +790,8 @@ namespace NoteMaster
 			// check if file exists first, and if so, warn user
 			if ( File.Exists( filename ) )
 			{
-				MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-				DialogResult result;
-
-										
-				result = MessageBox.Show (("You are about to overwrite the file: " + filename + " with your new results." + "\r\n" + "Hit Yes if this is okay or No to cancel."), 
-					"Warning! Settings Not saved", buttons);
+				DialogResult result = MessageBox.Show (("You are about to overwrite the file: " + filename + " with your new results." + "\r\n" + "Hit Yes if this is okay or No to cancel."), 
+					"Warning! Settings Not saved", MessageBoxButtons.YesNo);
 
 				if ( result == DialogResult.No )
 					return;
